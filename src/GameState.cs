@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Overall game flow state.
+/// </summary>
+public enum GameState {
+	GameReady,
+	GameRunning,
+	GamePaused,
+	GameOver
+};
