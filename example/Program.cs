@@ -80,17 +80,17 @@ public static class Program {
 		ScoreManager score = gameManager.AddComponent<ScoreManager>();
 		ObjectPoolingScript pool = gameManager.AddComponent<ObjectPoolingScript>();
 		pool.tutorialEnabled = true;
-		pool._obstacles = new GameObject[15];
-		for (int i = 0; i < pool._obstacles.Length; i++) pool._obstacles[i] = Make("obstacle" + i, null, false);
-		pool._obstacles[3].AddComponent<Collider>();
-		pool._obstacles[3].AddComponent<SlidingObstacleTriggerScript>();
-		pool._powerUps = new GameObject[5];
-		for (int i = 0; i < pool._powerUps.Length; i++) pool._powerUps[i] = Make(((PlayerState)(i + 1)).ToString(), null, false);
-		pool._coin = Make("coin", null, false);
-		pool._coinPattern = Make("coinPattern", null, false);
-		pool._tree = Make("tree", null, false);
-		pool._luka = Make("luka", null, false);
-		pool._tutorialPrefab = Make("tutorialHint", null, false);
+		pool.obstacles = new GameObject[15];
+		for (int i = 0; i < pool.obstacles.Length; i++) pool.obstacles[i] = Make("obstacle" + i, null, false);
+		pool.obstacles[3].AddComponent<Collider>();
+		pool.obstacles[3].AddComponent<SlidingObstacleTriggerScript>();
+		pool.powerUps = new GameObject[5];
+		for (int i = 0; i < pool.powerUps.Length; i++) pool.powerUps[i] = Make(((PlayerState)(i + 1)).ToString(), null, false);
+		pool.coin = Make("coin", null, false);
+		pool.coinPattern = Make("coinPattern", null, false);
+		pool.tree = Make("tree", null, false);
+		pool.luka = Make("luka", null, false);
+		pool.tutorialHint = Make("tutorialHint", null, false);
 
 		GameObject audio = Make("AudioManager");
 		audio.AddComponent<AudioSource>();
@@ -158,14 +158,14 @@ public static class Program {
 
 		click.DailyCoinsToken = Make("DailyCoinsToken", null, false);
 		click.DailyCoinsToken.transform.localPosition = new Vector3(0, 511.8535f, 0);
-		Make("Label", click.DailyCoinsToken).AddComponent<UILabel>();
+		Make("DailyTokenLabel", click.DailyCoinsToken).AddComponent<UILabel>();
 
 		for (int i = 1; i <= 30; i++) {
 			GameObject segment = Make("Segment" + i);
 			segment.transform.position = new Vector3(0, 0, (i - 1) * 100);
 			segment.AddComponent<Renderer>();
 			WaypointsScript waypoints = segment.AddComponent<WaypointsScript>();
-			waypoints._checkPoint = Make("checkpoint", segment);
+			waypoints._checkPoint = Make("_checkPoint", segment);
 			waypoints._checkPoint.transform.localPosition = new Vector3(0, 0, 50);
 		}
 	}

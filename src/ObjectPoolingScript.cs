@@ -8,13 +8,13 @@ using System.Collections.Generic;
 /// </summary>
 public class ObjectPoolingScript : MonoBehaviour {
 
-	public GameObject[] _obstacles;
-	public GameObject[] _powerUps;
-	public GameObject _coin;
-	public GameObject _coinPattern;
-	public GameObject _tree;
-	public GameObject _luka;
-	public GameObject _tutorialPrefab;
+	public GameObject[] obstacles;
+	public GameObject[] powerUps;
+	public GameObject coin;
+	public GameObject coinPattern;
+	public GameObject tree;
+	public GameObject luka;
+	public GameObject tutorialHint;
 	
 	public bool tutorialEnabled;
 	
@@ -36,19 +36,19 @@ public class ObjectPoolingScript : MonoBehaviour {
 	private int emptyLane;
 	
 	void Awake () {
-		foreach(GameObject prefab in _obstacles)
+		foreach(GameObject prefab in obstacles)
 		{
 			MakeCopies(prefab);
 		}
-		foreach(GameObject prefab in _powerUps)
+		foreach(GameObject prefab in powerUps)
 		{
 			MakeCopies(prefab);
 		}
-		MakeCopies(_coin);
-		MakeCopies(_coinPattern);
-		MakeCopies(_tree);
-		MakeCopies(_luka);
-		MakeCopies(_tutorialPrefab);
+		MakeCopies(coin);
+		MakeCopies(coinPattern);
+		MakeCopies(tree);
+		MakeCopies(luka);
+		MakeCopies(tutorialHint);
 	}
 	
 	void MakeCopies(GameObject prefab)
@@ -108,32 +108,32 @@ public class ObjectPoolingScript : MonoBehaviour {
 	
 	public void PlaceObstacleForTutorial(int index, Vector3 pos)
 	{
-		Place(_obstacles[index], pos, Quaternion.identity);
+		Place(obstacles[index], pos, Quaternion.identity);
 	}
 	
 	public void CreateTutorialPrefab(Vector3 pos)
 	{
-		Place(_tutorialPrefab, pos, Quaternion.identity);
+		Place(tutorialHint, pos, Quaternion.identity);
 	}
 	
 	public void SelectAndPlacePowerUps(Vector3 pos)
 	{
-		Place(_powerUps[Random.Range(0,_powerUps.Length)], pos, Quaternion.identity);
+		Place(powerUps[Random.Range(0,powerUps.Length)], pos, Quaternion.identity);
 	}
 	
 	public void PlaceTreeInEnvironment(Vector3 pos)
 	{
-		Place(_tree, pos, Quaternion.identity);
+		Place(tree, pos, Quaternion.identity);
 	}
 	
 	public void PlaceCoinPattern(Vector3 pos, Quaternion rotation)
 	{
-		Place(_coinPattern, pos, rotation);
+		Place(coinPattern, pos, rotation);
 	}
 	
 	public void PlaceLukaInEnvironment(Vector3 pos)
 	{
-		Place(_luka, pos, Quaternion.identity);
+		Place(luka, pos, Quaternion.identity);
 	}
 	
 	/// <summary>
@@ -145,7 +145,7 @@ public class ObjectPoolingScript : MonoBehaviour {
 		for(int i = 0; i < count && i < 2; i++)
 		{
 			int lane = (_numIdx + 1 + (first + i) % 2) % 3;
-			Place(_obstacles[Random.Range(0,_obstacles.Length)], pos + new Vector3(_obstaclePos[lane], 0, 0), Quaternion.identity);
+			Place(obstacles[Random.Range(0,obstacles.Length)], pos + new Vector3(_obstaclePos[lane], 0, 0), Quaternion.identity);
 		}
 	}
 	
@@ -153,7 +153,7 @@ public class ObjectPoolingScript : MonoBehaviour {
 	{
 		for(int i = 0; i < count; i++)
 		{
-			Place(_coin, pos + new Vector3(0, 0, i * spacing), Quaternion.identity);
+			Place(coin, pos + new Vector3(0, 0, i * spacing), Quaternion.identity);
 		}
 	}
 }

@@ -9,10 +9,17 @@ namespace Prime31 {
 	public enum AdMobAdPlacement { BottomCenter }
 
 	public static class AdMobAndroidManager {
-		public static Action receivedAdEvent;
-		public static Action<string> failedToReceiveAdEvent;
-		public static Action interstitialReceivedAdEvent;
-		public static Action<string> interstitialFailedToReceiveAdEvent;
+		public static event Action receivedAdEvent;
+		public static event Action interstitialReceivedAdEvent;
+		// No ad network, so no load ever fails and the two failure events are never raised.
+#pragma warning disable 0067
+		public static event Action<string> failedToReceiveAdEvent;
+		public static event Action<string> interstitialFailedToReceiveAdEvent;
+#pragma warning restore 0067
+
+		internal static void AdReceived () { if (receivedAdEvent != null) receivedAdEvent(); }
+
+		internal static void InterstitialReceived () { if (interstitialReceivedAdEvent != null) interstitialReceivedAdEvent(); }
 	}
 
 	public static class AdMobAndroid {
@@ -20,7 +27,7 @@ namespace Prime31 {
 
 		public static void createBanner (string adUnitId, AdMobAndroidAd adType, AdMobAdPlacement placement) {
 			Console.WriteLine("AdMob createBanner " + adUnitId + " " + adType + " " + placement);
-			if (AdMobAndroidManager.receivedAdEvent != null) AdMobAndroidManager.receivedAdEvent();
+			AdMobAndroidManager.AdReceived();
 		}
 
 		public static void hideBanner (bool shouldHide) { Console.WriteLine("AdMob hideBanner " + shouldHide); }
@@ -30,7 +37,7 @@ namespace Prime31 {
 		public static void requestInterstital (string adUnitId) {
 			Console.WriteLine("AdMob requestInterstital " + adUnitId);
 			interstitialReady = true;
-			if (AdMobAndroidManager.interstitialReceivedAdEvent != null) AdMobAndroidManager.interstitialReceivedAdEvent();
+			AdMobAndroidManager.InterstitialReceived();
 		}
 
 		public static bool isInterstitalReady () { return interstitialReady; }
