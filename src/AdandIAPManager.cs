@@ -55,10 +55,12 @@ public class AdandIAPManager : MonoBehaviour {
 	#region Banner
 	
 	public void CreateBannerAd () {
-		// Handlers are added on every call, so each call to CreateBannerAd adds another
-		// subscription of the same pair.
+		// Called on every round from the main menu, so the pair is removed before it is added and
+		// stays subscribed once.
+		AdMobAndroidManager.failedToReceiveAdEvent -= failedToReceiveAdEvent;
 		AdMobAndroidManager.failedToReceiveAdEvent += failedToReceiveAdEvent;
 		
+		AdMobAndroidManager.receivedAdEvent -= receivedAdEvent;
 		AdMobAndroidManager.receivedAdEvent += receivedAdEvent;
 		
 		AdMobAndroid.createBanner( GameConstants.ADMOB_BANNER_ID, AdMobAndroidAd.smartBanner, AdMobAdPlacement.BottomCenter );
