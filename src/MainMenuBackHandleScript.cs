@@ -3,7 +3,7 @@ using System.Collections;
 
 public class MainMenuBackHandleScript : MonoBehaviour {
 	
-	private bool backValue;
+	private bool backEnabled;
 	public GameObject RateDialogBox;
 	public ClickManagerScript clickManager;
 	
@@ -16,19 +16,19 @@ public class MainMenuBackHandleScript : MonoBehaviour {
 	{
 		// The back key is ignored for the first second after the menu opens, so a key press
 		// carried over from another screen does not quit the app.
-		StartCoroutine("WaitAndPrint");
+		StartCoroutine("WaitAndEnableBack");
 		AdandIAPManager.manager.ToggleBannerAd(false);
 		AdandIAPManager.manager.DestroyBanner();
 	}
 	
 	void OnDisable()
 	{
-		backValue = false;
+		backEnabled = false;
 	}
 	
-	IEnumerator WaitAndPrint() {
+	IEnumerator WaitAndEnableBack() {
      yield return new WaitForSeconds(1);
-     backValue = true;
+     backEnabled = true;
     }
 	
 	// Update is called once per frame
@@ -38,18 +38,16 @@ public class MainMenuBackHandleScript : MonoBehaviour {
 		{	
 			// "rateapp" counts back-key exits. On every second count above zero, and until the
 			// player has chosen to rate, the rate dialog appears instead of the app quitting.
-			if(PlayerPrefs.GetInt("rateapp") % 2 == 0 && PlayerPrefs.GetInt("rateapp") != 0 && !PlayerPrefs.GetString("ratequit").Equals("yes") && backValue)
+			if(PlayerPrefs.GetInt("rateapp") % 2 == 0 && PlayerPrefs.GetInt("rateapp") != 0 && !PlayerPrefs.GetString("ratequit").Equals("yes") && backEnabled)
 			{
-				backValue = false;
-				int value1 = PlayerPrefs.GetInt("rateapp")+1;
-				PlayerPrefs.SetInt("rateapp",value1);
+				backEnabled = false;
+				PlayerPrefs.SetInt("rateapp",PlayerPrefs.GetInt("rateapp")+1);
 				RateDialogBox.SetActiveRecursively(true);
 			}
-			else if(backValue)
+			else if(backEnabled)
 			{
-				int value1 = PlayerPrefs.GetInt("rateapp")+1;
-				PlayerPrefs.SetInt("rateapp",value1);
-				backValue = false;
+				PlayerPrefs.SetInt("rateapp",PlayerPrefs.GetInt("rateapp")+1);
+				backEnabled = false;
 				clickManager.mNerdFlurry.EndSession();
 				Application.Quit();
 			}
