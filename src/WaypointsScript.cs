@@ -120,8 +120,7 @@ public class WaypointsScript : MonoBehaviour {
 					
 			} else if (poolingScript.FetchEmptyLane > 0 && poolingScript.FetchEmptyLane % 5 == 0) {
 
-				int idx = poolingScript._numIdx;
-				poolingScript.PlaceCoinPattern(_checkPoint.transform.position + new Vector3(_changePlayerPosX[idx], 0, 0), Quaternion.identity);
+				poolingScript.PlaceCoinPattern(_checkPoint.transform.position + new Vector3(_changePlayerPosX[poolingScript._numIdx], 0, 0), Quaternion.identity);
 
 			} else if (poolingScript.FetchEmptyLane > 0 && poolingScript.FetchEmptyLane % 2 == 0) {
 
