@@ -44,7 +44,7 @@ public class ClickManagerScript : MonoBehaviour {
 	public NerdFlurry mNerdFlurry;
 	
 	
-	private bool shareButtonBool;
+	private bool settingsOpen;
 	public static AndroidJavaClass mShareContext;
 	private string shareWhatsApp= "Hey Friend Download This Awesome PandaRun 3D Game for Free  Click Here :-"+GameConstants.RATE_US;
 	private string shareCommon= "Hey Friend Download This Awesome PandaRun 3D Game for Free  Click Here :-"+GameConstants.RATE_US;
@@ -196,17 +196,17 @@ public class ClickManagerScript : MonoBehaviour {
 	/// which one it is in.
 	/// </summary>
 	public void settinsclick(){
-		if(!shareButtonBool)
+		if(!settingsOpen)
 		{
 			TweenPosition.Begin(bgGrid.gameObject, 0.5f, new Vector3( 0, 21.81496f, 0 ) );
 			TweenPosition.Begin(grid.gameObject, 0.5f, new Vector3( 0, 21.81496f, 0 ) );
-			shareButtonBool= true;
+			settingsOpen= true;
 		}
 		else
 		{
 			TweenPosition.Begin(bgGrid.gameObject, 0.5f, new Vector3( 0, -137.095f, 0 ) );
 			TweenPosition.Begin(grid.gameObject, 0.5f, new Vector3( 0, -137.095f, 0 ) );
-			shareButtonBool= false;
+			settingsOpen= false;
 		}
 	}
 	
