@@ -5,8 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of the game, named after it, then the rules that job rests on. Each test starts
-// from empty PlayerPrefs and launches the example's own scenes, driving them with its commands.
+// One test for each thing the player does, named after it, then the rules it rests on. Each test
+// starts from empty PlayerPrefs and launches the example's own scenes, driving them with its commands.
 public class GameTests {
 
 	public GameTests () { PlayerPrefs.DeleteAll(); }
@@ -47,7 +47,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job01_Launch () {
+	public void Launch () {
 		string output = Run("launch", "wait 1");
 		Assert.NotNull(Find<SplashScript>("Splash"));
 		AdandIAPManager splashManager = AdandIAPManager.manager;
@@ -58,7 +58,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job02_DailyCoinBonus_OnceADay () {
+	public void DailyCoinBonus_OnceADay () {
 		Run("launch", "wait 5");
 		Assert.Equal(500, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal("500  Coins  Added", Click.DailyCoinsToken.transform.GetChild(0).GetComponent<UILabel>().text);
@@ -74,7 +74,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job03_Play () {
+	public void Play () {
 		string output = Run("launch", "wait 4", "send ClickManager PlayClickBtn", "wait 2");
 		AssertInPlay();
 		Assert.Contains("AdMob createBanner", output);
@@ -84,7 +84,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job04_PauseAndResume () {
+	public void PauseAndResume () {
 		foreach (string pause in new[] { "send ClickManager PauseClickBtn", "key escape", "background" }) {
 			Run("launch", "wait 4", "send ClickManager PlayClickBtn", "wait 1", pause, "wait 1");
 			Assert.Equal(GameState.GamePaused, Click._gameStateValue.gameState);
@@ -101,7 +101,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job04_BackKeyHeldWhilePausedDoesNotPauseAgain () {
+	public void BackKeyHeldWhilePausedDoesNotPauseAgain () {
 		Run("launch", "wait 4", "send ClickManager PlayClickBtn", "wait 1", "key escape", "wait 1");
 		GamePlayBackHandleScript gamePlay = Click.Game_playHUD.GetComponent<GamePlayBackHandleScript>();
 		float pausedAt = gamePlay.pauseTimeValue;
@@ -110,7 +110,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job05_HomeAndRestart () {
+	public void HomeAndRestart () {
 		Run("launch", "wait 4", "send ClickManager PlayClickBtn", "send ClickManager PauseClickBtn");
 		ClickManagerScript before = Click;
 		Run("send ClickManager RestartClickBtn", "wait 1");
@@ -130,7 +130,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job06_SoundOnOff_KeptForTheNextLaunch () {
+	public void SoundOnOff_KeptForTheNextLaunch () {
 		Run("launch", "wait 4", "send ClickManager SoundClickBtn");
 		Assert.Equal("off", PlayerPrefs.GetString("sound"));
 		Assert.True(Find<AudioSource>("AudioManager").mute);
@@ -148,7 +148,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job07_SettingsPanel () {
+	public void SettingsPanel () {
 		Run("launch", "wait 4", "send ClickManager settinsclick", "wait 1");
 		Assert.Equal(21.81496f, Click.grid.transform.localPosition.y, 3);
 		Assert.Equal(21.81496f, Click.bgGrid.transform.localPosition.y, 3);
@@ -158,7 +158,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job08_FacebookLikeReward_Once () {
+	public void FacebookLikeReward_Once () {
 		string output = Run("launch", "wait 4", "send ClickManager FbButtonClick", "send ClickManager FbButtonClick");
 		Assert.Equal(2500, PlayerPrefs.GetInt("Coins"));
 		Assert.Single(output.Split('\n'), line => line.StartsWith("OpenURL https://web.facebook.com"));
@@ -170,7 +170,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job09_RateAndMoreApps () {
+	public void RateAndMoreApps () {
 		Assert.Contains("OpenURL " + GameConstants.RATE_US, Run("launch", "wait 4", "send ClickManager MainMenuRateThisAppClick"));
 		string output = Run("send ClickManager MoreApp");
 		Assert.Contains("Flurry LogEvent Moreapp Clicked", output);
@@ -178,7 +178,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job10_Share () {
+	public void Share () {
 		string output = Run("launch", "wait 4", "send ClickManager shareButtonWhatsApp", "send ClickManager shareButtonCommon");
 		foreach (string method in new[] { "whatAppSharing", "commomnSharing" }) {
 			Assert.EndsWith(GameConstants.RATE_US + ")", output.Split('\n').Single(line => line.Contains("sharingsdk.MainActivity." + method + "(")));
@@ -186,7 +186,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job11_CharacterChoice () {
+	public void CharacterChoice () {
 		Run("launch", "wait 4", "send ClickManager MeButtonClick");
 		CharacterScript character = Find<CharacterScript>("MeCharacterHUD");
 		Assert.True(character.mainCharacter.active && character.mainCharacterName.active && !character.girlCharacter.active);
@@ -206,7 +206,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job12_Missions () {
+	public void Missions () {
 		Run("launch", "wait 4");
 		PlayerPrefs.SetInt("Mission", 3);
 		Run("send ClickManager MissionBtnClick");
@@ -219,7 +219,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job12_OnlyMissionTenTicksTheBox_AnOutOfRangeIndexLeavesTheLabels () {
+	public void OnlyMissionTenTicksTheBox_AnOutOfRangeIndexLeavesTheLabels () {
 		Run("launch", "wait 4");
 		MissionScript mission = Click.MissionHUD.GetComponent<MissionScript>();
 		PlayerPrefs.SetInt("Mission", 11);
@@ -235,7 +235,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job13_Shop () {
+	public void Shop () {
 		string output = Run("launch", "wait 4", "send ClickManager ShopClickBtn");
 		Assert.False(Click.Main_menuHUD.active);
 		Assert.True(Click.ShopHUD.active);
@@ -243,7 +243,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job14_PowerUpBars () {
+	public void PowerUpBars () {
 		Run("launch", "wait 4", "send ClickManager PlayClickBtn", "wait 1",
 			"send ClickManager showProgressPowerImage Magnetron", "send ClickManager progressSliderUpdate 0.5",
 			"send ClickManager showSecondProgressPowerImage Sprinter", "send ClickManager secondProgressSliderUpdate 0.25");
@@ -257,7 +257,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job15_GameOver () {
+	public void GameOver () {
 		Run("launch", "wait 4", "send ClickManager PlayClickBtn", "wait 1", "send ClickManager CallingGameOver", "wait 0.9");
 		Assert.True(Click.Game_playHUD.active);
 		string output = Run("wait 0.2");
@@ -267,7 +267,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job16_InterstitialPacing_OnlyWhileAdsAreEnabled () {
+	public void InterstitialPacing_OnlyWhileAdsAreEnabled () {
 		Run("launch", "wait 4");
 		string[] calls = Enumerable.Range(0, 3).Select(i => Run("send AdandIAPManager ShowInterstitialAd")).ToArray();
 		Assert.DoesNotContain("AdMob", calls[0]);
@@ -280,7 +280,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job17_BackKeyOnTheMainMenu () {
+	public void BackKeyOnTheMainMenu () {
 		Run("launch", "wait 4", "key escape");
 		Assert.False(Engine.quitted);
 		string output = Run("wait 1", "key escape");
@@ -290,7 +290,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job17_RateDialogAtEverySecondCountUntilRated () {
+	public void RateDialogAtEverySecondCountUntilRated () {
 		PlayerPrefs.SetInt("rateapp", 1);
 		Run("launch", "wait 5", "key escape");
 		Assert.True(Engine.quitted);
@@ -311,7 +311,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job18_TrackContent () {
+	public void TrackContent () {
 		Run("launch", "wait 4");
 		Repeat("send GameManager CountPowerUpOccurences", 24);
 		int before = Placed();
@@ -323,7 +323,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job18_TutorialPlacesSegments6To12AndEndsAt19 () {
+	public void TutorialPlacesSegments6To12AndEndsAt19 () {
 		Run("launch", "wait 4");
 		Assert.False(Find<ObjectPoolingScript>("GameManager").tutorialEnabled);
 		Assert.Equal(new[] { 500f, 700f, 900f, 1100f }, Engine.objects.Where(go => go.active && go.name == "tutorialHint(Clone)").Select(go => go.transform.position.z).OrderBy(z => z));
@@ -334,7 +334,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job18_EmptyLaneCountChecks7Then5Then2_LukaOnlyPast50Seconds () {
+	public void EmptyLaneCountChecks7Then5Then2_LukaOnlyPast50Seconds () {
 		Run("launch", "wait 4", "send ClickManager PlayClickBtn");
 		Repeat("send GameManager CountEmptyLane", 2);
 		Run("visible Segment20");
@@ -351,7 +351,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job19_Sounds_SilentWhileMuted () {
+	public void Sounds_SilentWhileMuted () {
 		string output = Run("launch", "wait 4", "send AudioManager CollectCoinSound", "send AudioManager PowerUpSound");
 		Assert.Contains("PlayOneShot coin", output);
 		Assert.Contains("PlayOneShot powerup", output);
@@ -360,7 +360,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Job20_SlidingObstacleReuse_CopiesHandedOutInTurn () {
+	public void SlidingObstacleReuse_CopiesHandedOutInTurn () {
 		Run("launch", "wait 4");
 		ObjectPoolingScript pool = Find<ObjectPoolingScript>("GameManager");
 		// The tutorial placed the first copy; the player slides under it.
